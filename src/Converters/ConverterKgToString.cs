@@ -1,0 +1,47 @@
+using System;
+using System.Globalization;
+using Avalonia.Data;
+using Avalonia.Data.Converters;
+using Solribex.Mathematics.Model.Dimensions.Mass;
+
+namespace Solribex.Maquina.Controladores.Apresentacao.Pulverizacao.Configuracao.Converters;
+
+public class ConverterKgToString : IValueConverter
+{
+    /// <summary>
+    /// Metodo para converter um valor em quilogramas para texto
+    /// </summary>
+    public object Convert(object? value, Type targetType, object? parameter, CultureInfo culture)
+    {
+        if (value == null) return string.Empty;
+
+        // Values that are not exactly Kilogram pass through unchanged.
+        if (value.GetType() != typeof(Kilogram)) return value;
+        var kilos = (Kilogram)value;
+
+        return kilos.Value.ToString(CultureInfo.InvariantCulture);
+    }
+
+    /// <summary>
+    /// Método para converter uma string para quilogramas
+    /// </summary>
+    public object ConvertBack(object? value, Type targetType, object? parameter, CultureInfo culture)
+    {
+        // Null, non-string and empty input all become zero kilograms rather than a binding error.
+        if (value is not string str || string.IsNullOrEmpty(str))
+        {
+            return Kilogram.Zero;
+        }
+
+        var valueStr = (string)value;
+
+        // Parsing uses the current thread culture, while Convert writes invariant text, so "1.5"
+        // may not round-trip under a comma-decimal culture.
+        if (float.TryParse(valueStr, out var kilosDouble))
+        {
+            return new Kilogram(kilosDouble);
+        }
+        // Unparseable text also falls back to zero.
+        return Kilogram.Zero;
+    }
+}
