@@ -37,7 +37,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Pulverizacao.Configuracao.
                 Width = 1280d,
                 Height = 800d,
                 Background = new ImmutableSolidColorBrush(0xFF132E41),
-                Effect = Effect.Parse("blur(30)"),
+                Effect = global::Avalonia.Media.Effect.Parse("blur(30)"),
                 Opacity = 80d
             };
             // The backdrop is added first so it draws underneath the box.

@@ -1,12 +1,10 @@
 using System.ComponentModel;
 using Avalonia.Markup.Xaml;
 using Avalonia.Controls;
-using Solribex.Maquina.Controladores.Apresentacao.Pulverizacao.Configuracao.ModuloGeral.PopUp.ModuloRestaurar;
 using Solribex.Maquina.Controladores.Apresentacao.Pulverizacao.Configuracao.Assets;
 using Avalonia.Interactivity;
 using System;
 using Solribex.Maquina.Controladores.ModeloAplicacao.Pulverizacao;
-using Solribex.Maquina.Embarcado.Componentes.Mensagens.ControladorMochilaPulverizacao.ServicePack;
 using Avalonia;
 using Avalonia.Controls.Documents;
 using Avalonia.Data;

@@ -6,8 +6,10 @@ using Mensagens.ModuloControlador.TiposControlador.Dados;
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.Primitives;
+using Avalonia.Controls.Templates;
 using Avalonia.Data;
 using Avalonia.Data.Converters;
+using Avalonia.Input;
 using Avalonia.Input.TextInput;
 using Avalonia.Layout;
 using Avalonia.Markup.Xaml.MarkupExtensions;
@@ -31,6 +33,7 @@ public partial class ApresentacaoSimularVelocidade : UserControl<ModeloApresenta
     /// </summary>
     private void InitializeComponent()
     {
+        y(this);
         Styles.Add(new Style(seletor => seletor.OfType<TextBlock>().Class("simulacao"))
         {
             Setters =
@@ -152,6 +155,8 @@ public partial class ApresentacaoSimularVelocidade : UserControl<ModeloApresenta
         // Each entry in StatusDasSessoes becomes one item in the footer. An empty collection shows
         // only the "Secoes" caption above an empty list.
         listaSecoes.Bind(ItemsControl.ItemsSourceProperty, new Binding("StatusDasSessoes"));
+        listaSecoes.ItemsPanel = (ITemplate<Panel?>)ObterRecursoEstatico("PainelSecoes")!;
+        listaSecoes.ItemTemplate = ObterRecursoEstatico("TemplateSecao") as IDataTemplate;
         painelSecoes.Children.Add(listaSecoes);
         rodape.Children.Add(painelSecoes);
 

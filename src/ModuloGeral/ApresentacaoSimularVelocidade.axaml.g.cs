@@ -2,6 +2,7 @@ using System;
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.Primitives;
+using Avalonia.Controls.Templates;
 using Avalonia.Data;
 using Avalonia.Data.Converters;
 using Avalonia.Input;
@@ -22,6 +23,24 @@ public partial class ApresentacaoSimularVelocidade {
             return;
         }
         w(XamlIlRuntimeHelpers.CreateRootServiceProviderV3(null), controle);
+    }
+    private static Action<ApresentacaoSimularVelocidade>? v;
+    private static void w(IServiceProvider prov, ApresentacaoSimularVelocidade controle)
+    {
+        var raiz = new ProvedorRaiz(prov, controle);
+        controle.Resources["ConvertFloatToString"] = XamlClosure_4.Build_1(raiz);
+        controle.Resources["ConvertFloatToColor"] = XamlClosure_4.Build_2(raiz);
+        controle.Resources["RowSplitConverter"] = XamlClosure_4.Build_3(raiz);
+        controle.Resources["MarginSplitConverter"] = XamlClosure_4.Build_4(raiz);
+        controle.Resources["LeftArrowIcon"] = XamlClosure_4.Build_5(raiz);
+        controle.Resources["PainelSecoes"] = new FuncTemplate<Panel?>(() => (Panel)XamlClosure_4.Build_6(raiz));
+        controle.Resources["TemplateSecao"] = new FuncDataTemplate<object>((_, _) => (Control)XamlClosure_4.Build_7(raiz));
+    }
+    private sealed class ProvedorRaiz(IServiceProvider pai, object raiz) : IServiceProvider, IRootObjectProvider
+    {
+        public object RootObject => raiz;
+        public object IntermediateRootObject => raiz;
+        public object? GetService(Type tipo) => tipo == typeof(IRootObjectProvider) ? this : pai.GetService(tipo);
     }
     private class XamlClosure_4 {
         public static object Build_1(System.IServiceProvider prov)
