@@ -83,9 +83,9 @@ public sealed class Ambiente
         => Controles.OfType<T>().FirstOrDefault(c => c.Name == nome)
            ?? Tela.GetLogicalDescendants().OfType<T>().First(c => c.Name == nome);
 
-    /// <summary>The visible button, of any kind, that shows this text.</summary>
-    public Button Botao(string texto)
-        => Controles.OfType<Button>().Where(b => b.IsEffectivelyVisible)
+    /// <summary>The visible button, of any kind, that shows this text (inside a pop-up when given).</summary>
+    public Button Botao(string texto, Control? dentro = null)
+        => (dentro?.GetLogicalDescendants().OfType<Control>() ?? Controles).OfType<Button>().Where(b => b.IsEffectivelyVisible)
             .First(b => b.GetVisualDescendants().OfType<TextBlock>().Any(t => t.Text == texto));
 
     public IEnumerable<string> Textos
