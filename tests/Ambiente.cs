@@ -55,11 +55,17 @@ public sealed class Ambiente
         Atualizar();
     }
 
-    /// <summary>A mouse click at the control's centre, as a person taps it.</summary>
+    private int cliques;
+
+    /// <summary>
+    /// A mouse click near the control's centre, as a person taps it; consecutive clicks land a few
+    /// pixels apart so that two taps in a row are not taken for a double tap.
+    /// </summary>
     public void Clicar(Control controle)
     {
         Atualizar();
-        var centro = controle.TranslatePoint(new Point(controle.Bounds.Width / 2, controle.Bounds.Height / 2), Janela)
+        var deslocamento = cliques++ % 2 == 0 ? -5 : 5;
+        var centro = controle.TranslatePoint(new Point(controle.Bounds.Width / 2 + deslocamento, controle.Bounds.Height / 2), Janela)
                      ?? throw new InvalidOperationException("controle fora da janela");
         Janela.MouseDown(centro, MouseButton.Left);
         Janela.MouseUp(centro, MouseButton.Left);
