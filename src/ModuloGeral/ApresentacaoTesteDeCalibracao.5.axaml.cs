@@ -16,13 +16,8 @@ using Solribex.Maquina.Mensagens.ModuloControlador.TiposControlador.Dados;
 
 namespace Solribex.Maquina.Controladores.Apresentacao.Pulverizacao.Configuracao.ModuloGeral;
 
-public partial class ApresentacaoTesteDeCalibracao : UserControl<ModeloApresentacaoTesteDeCalibracao, IdentidadeTipoControlador, object?>
+public partial class ApresentacaoTesteDeCalibracao : UserControl<ModeloApresentacaoTesteDeCalibracao, IdentidadeTipoControlador>
 {
-    public ApresentacaoTesteDeCalibracao()
-    {
-        InitializeComponent();
-    }
-
     /// <summary>
     /// Handler for the "no" choice; it only hides the popup and leaves any unsaved calibration as
     /// it is.
@@ -57,7 +52,7 @@ public partial class ApresentacaoTesteDeCalibracao : UserControl<ModeloApresenta
         grade.Children.Add(new Border
         {
             Background = new ImmutableSolidColorBrush(0xFF132E41u),
-            Effect = Effect.Parse("blur(30)"),
+            Effect = global::Avalonia.Media.Effect.Parse("blur(30)"),
             Height = 800,
             Opacity = 80,
             Width = 1280
@@ -124,7 +119,7 @@ public partial class ApresentacaoTesteDeCalibracao : UserControl<ModeloApresenta
         // Both buttons bind Command to CloseDialogCommand on the element named NaoSalvouPopUp,
         // resolved by name lookup from where the button sits, so the popup must keep that name or
         // neither button closes the dialog.
-        botaoNao.Bind(Button.CommandProperty, new Binding("CloseDialogCommand") { ElementName = "NaoSalvouPopUp" });
+        botaoNao.Bind(Button.CommandProperty, new Binding("CloseDialogCommand") { ElementName = "NaoSalvouPopUp", NameScope = new(NameScope.GetNameScope(this)) });
         // Tapped runs in addition to the bound command, so "no" also hides NaoSalvouPopUp
         // directly; keep both paths in mind when changing how the dialog closes.
         botaoNao.Tapped += PopUpOpcaoNao;
@@ -145,7 +140,7 @@ public partial class ApresentacaoTesteDeCalibracao : UserControl<ModeloApresenta
             VTextVerticalAlignment = VerticalAlignment.Center,
             Width = 350
         };
-        botaoSalvar.Bind(Button.CommandProperty, new Binding("CloseDialogCommand") { ElementName = "NaoSalvouPopUp" });
+        botaoSalvar.Bind(Button.CommandProperty, new Binding("CloseDialogCommand") { ElementName = "NaoSalvouPopUp", NameScope = new(NameScope.GetNameScope(this)) });
         // TappedSalvar currently does nothing, so pressing save only closes the dialog through the
         // bound command.
         botaoSalvar.Tapped += TappedSalvar;

@@ -1,4 +1,5 @@
 using System;
+using Avalonia.Controls.Templates;
 using Avalonia.Input;
 using Avalonia.Interactivity;
 using Solribex.Apresentacao.Avalonia.Buttons;
@@ -15,6 +16,8 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Pulverizacao.Configuracao.
         public ApresentacaoTesteDeCalibracao() : base()
         {
             InitializeComponent();
+            this.InicializarTradutor();
+            NaoSalvouPopUp.DialogContentTemplate = new FuncDataTemplate<object>((_, _) => CriarConteudoNaoSalvouPopUp());
             // The popup open commands are handed to the model after InitializeComponent, because
             // the named popups exist only once the XAML is loaded.
             ModeloApresentacao.ShowPopupIniciarColeta = IniciarTestePopup.OpenDialogCommand;
@@ -37,7 +40,10 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Pulverizacao.Configuracao.
             base.OnUnloaded(e);
         }
         private void IniciarTest_OnTapped(object sender, TappedEventArgs e)
-            => ModeloApresentacao.ComandoIniciarColetaTest.Execute(null);
+        {
+            BotaoPararTest.IsEnabled = true;
+            ModeloApresentacao.ComandoIniciarColetaTest.Execute(null);
+        }
 
 
         /// <summary>
