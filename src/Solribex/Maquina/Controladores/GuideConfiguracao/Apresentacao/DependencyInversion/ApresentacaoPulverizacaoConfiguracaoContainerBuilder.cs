@@ -24,6 +24,7 @@ namespace Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.Dependen
         {
             // Ponte H
             yield return CreateSingleton<ApresentacaoConfiguracoesDoFluxometro>().WithAbstractions();            
+            yield return CreateTransient<ApresentacaoTesteDeCalibracao>();
         }
     }
 }
