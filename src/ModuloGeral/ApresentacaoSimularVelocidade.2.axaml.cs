@@ -349,6 +349,7 @@ public partial class ApresentacaoSimularVelocidade : UserControl<ModeloApresenta
             Margin = new Thickness(0, 40, 0, 0),
             HorizontalAlignment = HorizontalAlignment.Left,
             VerticalAlignment = VerticalAlignment.Stretch,
+            ClipToBounds = false,
             VAcceptNegative = false,
             VBorderThickness = new Thickness(2),
             VBorderThicknessFocus = new Thickness(4),
@@ -463,7 +464,7 @@ public partial class ApresentacaoSimularVelocidade : UserControl<ModeloApresenta
         botaoManual.Bind(Button.CommandProperty, new Binding("ComandoAlterarPonteciaManual"));
         // IsChecked is bound to the same flag that enables the manual +/- buttons. The toggle's
         // displayed state and those buttons therefore always match the model.
-        botaoManual.Bind(ToggleButton.IsCheckedProperty, new Binding("SetDoseManualEnabled"));
+        botaoManual.Bind(ToggleButton.IsCheckedProperty, new Binding("SetDoseManualEnabled") { Mode = BindingMode.OneWay });
         painelBotoesManual.Children.Add(botaoManual);
         painelManual.Children.Add(painelBotoesManual);
 
