@@ -136,6 +136,10 @@ public partial class ApresentacaoConfiguracaoControladorFluxoIncremental
         // One way: the Tapped handler alone changes the flag, and the box shows it.
         caixa.Bind(VCheckBoxWithText.VIsCheckedProperty, new Binding("ConfiguracaoControladorFluxoIncremental." + bandeira) { Mode = BindingMode.OneWay });
         caixa.Tapped += tocado;
+        // A quick second tap comes as DoubleTapped: it flips the flag too. The box does not toggle
+        // itself (it never sees the press), so it shows only what the handlers set.
+        caixa.DoubleTapped += tocado;
+        caixa.AddHandler(Avalonia.Input.InputElement.PointerPressedEvent, (_, e) => e.Handled = true, Avalonia.Interactivity.RoutingStrategies.Tunnel);
         return caixa;
     }
 }

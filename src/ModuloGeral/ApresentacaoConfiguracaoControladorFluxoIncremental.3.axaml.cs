@@ -84,7 +84,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Pulverizacao.Configuracao.
             };
             // The command is looked up by element name, so the button only closes anything when an
             // element named PopUpSemComunicacao is in the name scope where this content is placed.
-            botaoFechar.Bind(Button.CommandProperty, new Binding("#PopUpSemComunicacao.CloseDialogCommand"));
+            botaoFechar.Bind(Button.CommandProperty, new Binding("#PopUpSemComunicacao.CloseDialogCommand") { NameScope = new(NameScope.GetNameScope(this)) });
 
             // The order of adding sets the top-to-bottom order: title, message, button.
             var painel = new StackPanel();

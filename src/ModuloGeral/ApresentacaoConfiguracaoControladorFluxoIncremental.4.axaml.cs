@@ -17,7 +17,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Pulverizacao.Configuracao.
 
 public partial class ApresentacaoConfiguracaoControladorFluxoIncremental: Solribex.Apresentacao.Avalonia.Preview.UserControl<ModeloApresentacaoConfiguracaoControladorFluxoIncremental, Solribex.Maquina.Mensagens.ModuloControlador.TiposControlador.Dados.IdentidadeTipoControlador, Void>, INotifyPropertyChanged {
 
-    private static Control CriarConteudoPopUpRestaurar() {
+    private Control CriarConteudoPopUpRestaurar() {
         // A single fixed 1280×800 cell lets the backdrop and the panel overlap, with the panel
         // centred on top.
         var grade = new Grid {
@@ -77,7 +77,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxoIncremental: Solrib
                 VTextHorizontalAlignment = HorizontalAlignment.Center,
                 VTextVerticalAlignment = VerticalAlignment.Center
             };
-            botao.Bind(Button.CommandProperty, new Binding(caminhoComando));
+            botao.Bind(Button.CommandProperty, new Binding(caminhoComando) { NameScope = new(NameScope.GetNameScope(this)) });
             return botao;
         }
 
