@@ -105,8 +105,6 @@ public class EletronicaSimulada : IEletronicaControlador
 
     public void ZerarPulsos() { pulsos = 0; Notificar(); }
 
-    public void EncherTanque() { tanque = salva.VolumeDoTanqueL; Notificar(); }
-
     public void Avancar(TimeSpan intervalo)
     {
         if (intervalo > TimeSpan.Zero)
