@@ -94,18 +94,18 @@ public partial class ApresentacaoTesteDeCalibracao : UserControl<ModeloApresenta
 
         public static object Build_6(IServiceProvider? _) => new FuncDataTemplate<object>((_, _) => CriarConteudoPopUp(PulvRecurso.Atencao,
             new InlineCollection { PulvRecurso.OTesteDeCalibracaoEstaCarregando },
-            CriarBotao(PulvRecurso.ConfigControlFluxoIncrementalPopupFechar, "AtencaoTesteCarregadoPopUp")));
+            CriarBotao(PulvRecurso.ConfigControlFluxoIncrementalPopupFechar)));
 
         public static object Build_8(IServiceProvider? _) => new FuncDataTemplate<object>((_, _) => CriarConteudoPopUp(PulvRecurso.Atencao,
             new InlineCollection { PulvRecurso.PopUpValorNegativoOuNulo, new LineBreak(), PulvRecurso.PopUpValorNegativoOuNuloPt2 },
-            CriarBotao(PulvRecurso.ConfigControlFluxoIncrementalPopupFechar, "AtencaoVolumeNaoInformadoPopUp")));
+            CriarBotao(PulvRecurso.ConfigControlFluxoIncrementalPopupFechar)));
 
         public static object Build_10(IServiceProvider? _) => new FuncDataTemplate<object>((_, _) =>
         {
-            var botaoNao = CriarBotao(PulvRecurso.ConfigControlFluxoIncrementalPopupNao, "SairSemSalvarPopUp", 0xFFEFEFEF);
+            var botaoNao = CriarBotao(PulvRecurso.ConfigControlFluxoIncrementalPopupNao, 0xFFEFEFEF);
             botaoNao.Margin = new Thickness(0, 0, 32, 0);
             botaoNao.Click += (s, _) => Tela(s)?.ModeloApresentacao.ComandoVoltar.Execute(null);
-            var botaoSalvar = CriarBotao(PulvRecurso.Salvar, "SairSemSalvarPopUp");
+            var botaoSalvar = CriarBotao(PulvRecurso.Salvar);
             botaoSalvar.Click += (s, _) =>
             {
                 if (Tela(s) is { } tela && tela.SalvarPulsos())
@@ -124,12 +124,12 @@ public partial class ApresentacaoTesteDeCalibracao : UserControl<ModeloApresenta
         public static object Build_12(IServiceProvider? _) => new FuncDataTemplate<object>((_, _) => CriarConteudoPopUp(
             PulvRecurso.ConfigControlFluxoIncrementalPopupSucesso,
             new InlineCollection { PulvRecurso.ConfigControlFluxoIncrementalPopupSalvas },
-            CriarBotao(PulvRecurso.ConfigControlFluxoIncrementalPopupFechar, "SalvarPopUp")));
+            CriarBotao(PulvRecurso.ConfigControlFluxoIncrementalPopupFechar)));
 
         private static ApresentacaoTesteDeCalibracao? Tela(object? botao)
             => (botao as ILogical)?.FindLogicalAncestorOfType<ApresentacaoTesteDeCalibracao>();
 
-        private static VButton CriarBotao(string texto, string nomePopUp, uint fundo = 0xFF5DE4FF)
+        private static VButton CriarBotao(string texto, uint fundo = 0xFF5DE4FF)
         {
             var botao = new VButton
             {
@@ -146,10 +146,11 @@ public partial class ApresentacaoTesteDeCalibracao : UserControl<ModeloApresenta
                 VTextHorizontalAlignment = HorizontalAlignment.Center,
                 VTextVerticalAlignment = VerticalAlignment.Center
             };
-            // Built in code, the binding needs the name scope to find #nomePopUp: the screen's,
-            // reached once the content sits under its dialog host.
-            botao.AttachedToLogicalTree += (_, _) => botao.Bind(Button.CommandProperty,
-                new Binding($"#{nomePopUp}.CloseDialogCommand") { NameScope = new WeakReference<INameScope?>(botao.FindNameScope()) });
+            // Closes the dialog host the pop-up content sits under.
+            botao.Bind(Button.CommandProperty, new Binding(nameof(DialogHost.CloseDialogCommand))
+            {
+                RelativeSource = new RelativeSource(RelativeSourceMode.FindAncestor) { AncestorType = typeof(DialogHost), Tree = TreeType.Logical }
+            });
             return botao;
         }
 
