@@ -58,6 +58,11 @@ public class ConvertersTests
         Assert.Equal(Kilogram.Zero, Volta(conversor, ""));
         Assert.Equal(Kilogram.Zero, Volta(conversor, "abc"));
         Assert.Equal(new Kilogram(12f), Volta(conversor, "12"));
+
+        var cultura = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
+        try { Assert.Equal(new Kilogram(1.5f), Volta(conversor, Ida(conversor, new Kilogram(1.5f)))); }
+        finally { CultureInfo.CurrentCulture = cultura; }
     }
 
     [Fact]

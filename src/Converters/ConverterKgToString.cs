@@ -35,9 +35,8 @@ public class ConverterKgToString : IValueConverter
 
         var valueStr = (string)value;
 
-        // Parsing uses the current thread culture, while Convert writes invariant text, so "1.5"
-        // may not round-trip under a comma-decimal culture.
-        if (float.TryParse(valueStr, out var kilosDouble))
+        // Parsed as invariant text, the form Convert writes, whatever the thread culture.
+        if (float.TryParse(valueStr, NumberStyles.Float, CultureInfo.InvariantCulture, out var kilosDouble))
         {
             return new Kilogram(kilosDouble);
         }

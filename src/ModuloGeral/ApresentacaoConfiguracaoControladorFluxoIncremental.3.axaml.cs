@@ -38,7 +38,7 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Pulverizacao.Configuracao.
                 Height = 800d,
                 Background = new ImmutableSolidColorBrush(0xFF132E41),
                 Effect = global::Avalonia.Media.Effect.Parse("blur(30)"),
-                Opacity = 80d
+                Opacity = 0.8d
             };
             // The backdrop is added first so it draws underneath the box.
             grade.Children.Add(fundo);

@@ -34,7 +34,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxoIncremental: Solrib
             Height = 800,
             Background = new ImmutableSolidColorBrush(0xFF132E41),
             Effect = new BlurEffect { Radius = 30 },
-            Opacity = 80
+            Opacity = 0.8
         });
 
         var titulo = new TextBlock {

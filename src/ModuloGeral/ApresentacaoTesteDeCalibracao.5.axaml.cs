@@ -54,7 +54,7 @@ public partial class ApresentacaoTesteDeCalibracao : UserControl<ModeloApresenta
             Background = new ImmutableSolidColorBrush(0xFF132E41u),
             Effect = global::Avalonia.Media.Effect.Parse("blur(30)"),
             Height = 800,
-            Opacity = 80,
+            Opacity = 0.8,
             Width = 1280
         });
 

@@ -173,7 +173,7 @@ public partial class ApresentacaoTesteDeCalibracao : UserControl<ModeloApresenta
                 Height = 800,
                 Background = new ImmutableSolidColorBrush(0xFF132E41),
                 Effect = new BlurEffect { Radius = 30 },
-                Opacity = 80
+                Opacity = 0.8
             });
 
             var texto = new TextBlock
