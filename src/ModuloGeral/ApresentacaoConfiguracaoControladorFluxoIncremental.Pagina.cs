@@ -34,7 +34,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxoIncremental
     {
         var nomes = new NameScope();
         var templateSalvas = (IDataTemplate)AvaloniaXamlLoader.Load(new Uri(
-            "avares://Solribex.Maquina.Controladores.Apresentacao.Pulverizacao.Configuracao/Avalonia/Configuracao/Pulverizacao/ModuloGeral/ApresentacaoConfiguracaoControladorFluxoIncremental.axaml"));
+            "avares://Solribex.Maquina.Controladores.Apresentacao.Pulverizacao.Configuracao/ModuloGeral/ApresentacaoConfiguracaoControladorFluxoIncremental.PopUpSalvar.axaml"));
         PopUpCalibracao = CriarPopUp(nomes, "PopUpCalibracao", templateSalvas);
         PopUpSemComunicacao = CriarPopUp(nomes, "PopUpSemComunicacao", new FuncDataTemplate<object>((_, _) => CriarConteudoPopUpSemComunicacao()));
         PopUpRestaurar = CriarPopUp(nomes, "PopUpRestaurar", new FuncDataTemplate<object>((_, _) =>
