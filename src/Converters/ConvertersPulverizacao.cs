@@ -86,17 +86,17 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Pulverizacao.Configuracao.
                     float value = num.Value.Value;
                     // Hours are not wrapped at 24, so a long time keeps counting up. For example,
                     // 90000 s gives 25.
-                    int val1 = (int)(value / 3600f);
+                    int horas = (int)(value / 3600f);
                     // Only the remainder under one hour is left for the minutes.
                     value %= 3600;
                     // Minutes are truncated and leftover seconds are dropped. For example, 3725 s
                     // shows as 01:02.
-                    int val2 = (int)(value / 60);
+                    int minutos = (int)(value / 60);
                     // Values under 10 get a leading zero. Hours of 100 or more print with all
                     // their digits.
-                    string v1 = (val1 < 10 ? $"0{val1}" : $"{val1}");
-                    string v2 = (val2 < 10 ? $"0{val2}" : $"{val2}");
-                    return $"{v1}:{v2}";
+                    string textoHoras = (horas < 10 ? $"0{horas}" : $"{horas}");
+                    string textoMinutos = (minutos < 10 ? $"0{minutos}" : $"{minutos}");
+                    return $"{textoHoras}:{textoMinutos}";
                 }
                         
         );

@@ -33,7 +33,7 @@ public partial class ApresentacaoSimularVelocidade : UserControl<ModeloApresenta
     /// </summary>
     private void InitializeComponent()
     {
-        y(this);
+        CarregarRecursos(this);
         Styles.Add(new Style(seletor => seletor.OfType<TextBlock>().Class("simulacao"))
         {
             Setters =

@@ -15,26 +15,26 @@ using Solribex.Apresentacao.Avalonia.MarkupExtensions;
 using Solribex.Maquina.Controladores.Apresentacao.Pulverizacao.Configuracao.Converters;
 namespace Solribex.Maquina.Controladores.Apresentacao.Pulverizacao.Configuracao.ModuloGeral;
 public partial class ApresentacaoSimularVelocidade {
-    private static void y(ApresentacaoSimularVelocidade controle)
+    private static void CarregarRecursos(ApresentacaoSimularVelocidade controle)
     {
-        if (v != null)
+        if (CarregarRecursosSubstituto != null)
         {
-            v(controle);
+            CarregarRecursosSubstituto(controle);
             return;
         }
-        w(XamlIlRuntimeHelpers.CreateRootServiceProviderV3(null), controle);
+        CarregarRecursos(XamlIlRuntimeHelpers.CreateRootServiceProviderV3(null), controle);
     }
-    private static Action<ApresentacaoSimularVelocidade>? v;
-    private static void w(IServiceProvider prov, ApresentacaoSimularVelocidade controle)
+    private static Action<ApresentacaoSimularVelocidade>? CarregarRecursosSubstituto;
+    private static void CarregarRecursos(IServiceProvider prov, ApresentacaoSimularVelocidade controle)
     {
         var raiz = new ProvedorRaiz(prov, controle);
-        controle.Resources["ConvertFloatToString"] = XamlClosure_4.Build_1(raiz);
-        controle.Resources["ConvertFloatToColor"] = XamlClosure_4.Build_2(raiz);
-        controle.Resources["RowSplitConverter"] = XamlClosure_4.Build_3(raiz);
-        controle.Resources["MarginSplitConverter"] = XamlClosure_4.Build_4(raiz);
-        controle.Resources["LeftArrowIcon"] = XamlClosure_4.Build_5(raiz);
-        controle.Resources["PainelSecoes"] = new FuncTemplate<Panel?>(() => (Panel)XamlClosure_4.Build_6(raiz));
-        controle.Resources["TemplateSecao"] = new FuncDataTemplate<object>((_, _) => (Control)XamlClosure_4.Build_7(raiz));
+        controle.Resources["ConvertFloatToString"] = Recursos.CriarConvertFloatToString(raiz);
+        controle.Resources["ConvertFloatToColor"] = Recursos.CriarConvertFloatToColor(raiz);
+        controle.Resources["RowSplitConverter"] = Recursos.CriarRowSplitConverter(raiz);
+        controle.Resources["MarginSplitConverter"] = Recursos.CriarMarginSplitConverter(raiz);
+        controle.Resources["LeftArrowIcon"] = Recursos.CriarLeftArrowIcon(raiz);
+        controle.Resources["PainelSecoes"] = new FuncTemplate<Panel?>(() => (Panel)Recursos.CriarPainelSecoes(raiz));
+        controle.Resources["TemplateSecao"] = new FuncDataTemplate<object>((_, _) => (Control)Recursos.CriarTemplateSecao(raiz));
     }
     private sealed class ProvedorRaiz(IServiceProvider pai, object raiz) : IServiceProvider, IRootObjectProvider
     {
@@ -42,8 +42,8 @@ public partial class ApresentacaoSimularVelocidade {
         public object IntermediateRootObject => raiz;
         public object? GetService(Type tipo) => tipo == typeof(IRootObjectProvider) ? this : pai.GetService(tipo);
     }
-    private class XamlClosure_4 {
-        public static object Build_1(System.IServiceProvider prov)
+    private class Recursos {
+        public static object CriarConvertFloatToString(System.IServiceProvider prov)
         {
             return new ConvertFloatToString();
         }
@@ -53,24 +53,24 @@ public partial class ApresentacaoSimularVelocidade {
                 prov?.GetService(typeof(IRootObjectProvider)) as IRootObjectProvider;
             return servico?.RootObject as ApresentacaoSimularVelocidade;
         }
-        public static object Build_2(System.IServiceProvider prov)
+        public static object CriarConvertFloatToColor(System.IServiceProvider prov)
         {
             return new ConvertFloatToColor();
         }
-        public static object Build_3(System.IServiceProvider prov)
+        public static object CriarRowSplitConverter(System.IServiceProvider prov)
         {
             return new RowSplitConverter();
         }
-        public static object Build_4(System.IServiceProvider prov)
+        public static object CriarMarginSplitConverter(System.IServiceProvider prov)
         {
             return new MarginSplitConverter();
         }
-        public static object Build_5(System.IServiceProvider prov)
+        public static object CriarLeftArrowIcon(System.IServiceProvider prov)
         {
             return
                 global::Avalonia.Media.StreamGeometry.Parse("\n            M42 15.1875V21.1875C42 22.875 40.5938 24.1875 39 24.1875H21V33.1875C21 34.4062 20.25 35.5312 19.125 36C18 36.4688 16.6875 36.1875 15.8438 35.3438L0.84375 20.3438C0.28125 19.7812 0 19.0312 0 18.1875C0 17.4375 0.28125 16.6875 0.84375 16.125L15.8438 1.125C16.6875 0.28125 18 0 19.125 0.46875C20.25 0.9375 21 2.0625 21 3.1875V12.1875H39C40.5938 12.1875 42 13.5938 42 15.1875Z\n        ");
         }
-        public static object Build_6(System.IServiceProvider prov)
+        public static object CriarPainelSecoes(System.IServiceProvider prov)
         {
             var raiz = ObterRaiz(prov);
             var grade = new UniformGrid();
@@ -82,7 +82,7 @@ public partial class ApresentacaoSimularVelocidade {
             grade.Bind(UniformGrid.RowsProperty, linhas);
             return grade;
         }
-        public static object Build_7(System.IServiceProvider prov)
+        public static object CriarTemplateSecao(System.IServiceProvider prov)
         {
             var raiz = ObterRaiz(prov);
             var rotulo = new Label();

@@ -83,24 +83,24 @@ public partial class ApresentacaoTesteDeCalibracao : UserControl<ModeloApresenta
         return true;
     }
 
-    private static class XamlClosure_2
+    private static class Recursos
     {
         // No art exists for these icons: blank geometries.
-        public static object Build_1(IServiceProvider? _) => new StreamGeometry();
-        public static object Build_2(IServiceProvider? _) => new StreamGeometry();
-        public static object Build_3(IServiceProvider? _) => new StreamGeometry();
-        public static object Build_4(IServiceProvider? _) => new StreamGeometry();
-        public static object Build_5(IServiceProvider? _) => new StreamGeometry();
+        public static object CriarIconeLitros(IServiceProvider? _) => new StreamGeometry();
+        public static object CriarIconeTanqueReal(IServiceProvider? _) => new StreamGeometry();
+        public static object CriarIconeTanqueTeorico(IServiceProvider? _) => new StreamGeometry();
+        public static object CriarIconeCheck(IServiceProvider? _) => new StreamGeometry();
+        public static object CriarIconeDose(IServiceProvider? _) => new StreamGeometry();
 
-        public static object Build_6(IServiceProvider? _) => new FuncDataTemplate<object>((_, _) => CriarConteudoPopUp(PulvRecurso.Atencao,
+        public static object CriarPopUpAtencaoTesteCarregado(IServiceProvider? _) => new FuncDataTemplate<object>((_, _) => CriarConteudoPopUp(PulvRecurso.Atencao,
             new InlineCollection { PulvRecurso.OTesteDeCalibracaoEstaCarregando },
             CriarBotao(PulvRecurso.ConfigControlFluxoIncrementalPopupFechar)));
 
-        public static object Build_8(IServiceProvider? _) => new FuncDataTemplate<object>((_, _) => CriarConteudoPopUp(PulvRecurso.Atencao,
+        public static object CriarPopUpAtencaoVolumeNaoInformado(IServiceProvider? _) => new FuncDataTemplate<object>((_, _) => CriarConteudoPopUp(PulvRecurso.Atencao,
             new InlineCollection { PulvRecurso.PopUpValorNegativoOuNulo, new LineBreak(), PulvRecurso.PopUpValorNegativoOuNuloPt2 },
             CriarBotao(PulvRecurso.ConfigControlFluxoIncrementalPopupFechar)));
 
-        public static object Build_10(IServiceProvider? _) => new FuncDataTemplate<object>((_, _) =>
+        public static object CriarPopUpSairSemSalvar(IServiceProvider? _) => new FuncDataTemplate<object>((_, _) =>
         {
             var botaoNao = CriarBotao(PulvRecurso.ConfigControlFluxoIncrementalPopupNao, 0xFFEFEFEF);
             botaoNao.Margin = new Thickness(0, 0, 32, 0);
@@ -121,7 +121,7 @@ public partial class ApresentacaoTesteDeCalibracao : UserControl<ModeloApresenta
             }, botaoNao, botaoSalvar);
         });
 
-        public static object Build_12(IServiceProvider? _) => new FuncDataTemplate<object>((_, _) => CriarConteudoPopUp(
+        public static object CriarPopUpSalvar(IServiceProvider? _) => new FuncDataTemplate<object>((_, _) => CriarConteudoPopUp(
             PulvRecurso.ConfigControlFluxoIncrementalPopupSucesso,
             new InlineCollection { PulvRecurso.ConfigControlFluxoIncrementalPopupSalvas },
             CriarBotao(PulvRecurso.ConfigControlFluxoIncrementalPopupFechar)));

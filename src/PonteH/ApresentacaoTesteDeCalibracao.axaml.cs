@@ -34,15 +34,15 @@ public partial class ApresentacaoTesteDeCalibracao : UserControl<ModeloApresenta
         var nomes = new NameScope();
 
         var recursos = (ResourceDictionary)Resources;
-        recursos.AddDeferred("litros", XamlClosure_2.Build_1);
-        recursos.AddDeferred("tanqueReal", XamlClosure_2.Build_2);
-        recursos.AddDeferred("tanqueTeorico", XamlClosure_2.Build_3);
-        recursos.AddDeferred("checkIcon", XamlClosure_2.Build_4);
-        recursos.AddDeferred("IconDose", XamlClosure_2.Build_5);
-        recursos.AddDeferred("PopUpAtencaoTesteCarregado", XamlClosure_2.Build_6);
-        recursos.AddDeferred("PopUpAtencaoVolumeNaoInformado", XamlClosure_2.Build_8);
-        recursos.AddDeferred("PopUpSairSemSalvar", XamlClosure_2.Build_10);
-        recursos.AddDeferred("PopUpSalvar", XamlClosure_2.Build_12);
+        recursos.AddDeferred("litros", Recursos.CriarIconeLitros);
+        recursos.AddDeferred("tanqueReal", Recursos.CriarIconeTanqueReal);
+        recursos.AddDeferred("tanqueTeorico", Recursos.CriarIconeTanqueTeorico);
+        recursos.AddDeferred("checkIcon", Recursos.CriarIconeCheck);
+        recursos.AddDeferred("IconDose", Recursos.CriarIconeDose);
+        recursos.AddDeferred("PopUpAtencaoTesteCarregado", Recursos.CriarPopUpAtencaoTesteCarregado);
+        recursos.AddDeferred("PopUpAtencaoVolumeNaoInformado", Recursos.CriarPopUpAtencaoVolumeNaoInformado);
+        recursos.AddDeferred("PopUpSairSemSalvar", Recursos.CriarPopUpSairSemSalvar);
+        recursos.AddDeferred("PopUpSalvar", Recursos.CriarPopUpSalvar);
 
         var viewbox = new Viewbox();
         Content = viewbox;
