@@ -12,10 +12,8 @@ public class ConvertFloatToColor : IValueConverter
 {
     public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
-        float currentValue;
         // A value that is null or not a float shows as red.
-        if (value is not float valueFloat) return Brush.Parse("#FF575D");
-        currentValue = valueFloat;
+        if (value is not float currentValue) return Brush.Parse("#FF575D");
         // Both bounds are inclusive. This range must be tested before the ±10 one, because it lies
         // inside it.
         if (currentValue is >= -5 and <= 5) return Brush.Parse("#75CE27");

@@ -43,11 +43,10 @@ public class ConvertFloatToString : IValueConverter
     {
         // Null, non-string or empty input gives a float 0, while a successful parse gives a
         // decimal. The binding target has to accept both.
-        if (value == null || value.GetType() != typeof(string) || string.IsNullOrEmpty((string)value))
+        if (value is not string currentValue || string.IsNullOrEmpty(currentValue))
         {
             return 0f;
         }
-        string currentValue = (string)value;
         if (currentValue.Contains(',', StringComparison.InvariantCulture))
         {
             // A comma typed as the decimal separator becomes a dot, so "1,5" parses as 1.5. Text
@@ -57,8 +56,7 @@ public class ConvertFloatToString : IValueConverter
         if (decimal.TryParse(currentValue, NumberStyles.Float, Estaticos.CultureInfoUsa, out decimal valueConvert))
         {
             // The default rounding is to even, so 1.2345 becomes 1.234 and 1.2355 becomes 1.236.
-            decimal convertPara3Decimais = decimal.Round(valueConvert, 3);
-            return convertPara3Decimais;
+            return decimal.Round(valueConvert, 3);
         }
         else
         {

@@ -15,9 +15,8 @@ public class ConverterKgToString : IValueConverter
     {
         if (value == null) return string.Empty;
 
-        // Values that are not exactly Kilogram pass through unchanged.
-        if (value.GetType() != typeof(Kilogram)) return value;
-        var kilos = (Kilogram)value;
+        // Values that are not Kilogram pass through unchanged.
+        if (value is not Kilogram kilos) return value;
 
         return kilos.Value.ToString(CultureInfo.InvariantCulture);
     }
@@ -33,12 +32,10 @@ public class ConverterKgToString : IValueConverter
             return Kilogram.Zero;
         }
 
-        var valueStr = (string)value;
-
         // Parsed as invariant text, the form Convert writes, whatever the thread culture.
-        if (float.TryParse(valueStr, NumberStyles.Float, CultureInfo.InvariantCulture, out var kilosDouble))
+        if (float.TryParse(str, NumberStyles.Float, CultureInfo.InvariantCulture, out var kilos))
         {
-            return new Kilogram(kilosDouble);
+            return new Kilogram(kilos);
         }
         // Unparseable text also falls back to zero.
         return Kilogram.Zero;

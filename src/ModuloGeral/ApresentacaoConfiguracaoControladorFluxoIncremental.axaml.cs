@@ -18,10 +18,7 @@ public partial class ApresentacaoConfiguracaoControladorFluxoIncremental : UserC
         // created by it.
         InitializeComponent();
 
-        // The model is cast to the controlling-device settings type to reach ShowPopupSalvar; an
-        // invalid cast exception is thrown if it is any other type.
-        var modelo = ((ModeloApresentacaoConfiguracaoDispositivoControlando)ModeloApresentacao);
-        modelo.ShowPopupSalvar = PopUpCalibracao.OpenDialogCommand;
+        ModeloApresentacao.ShowPopupSalvar = PopUpCalibracao.OpenDialogCommand;
         ModeloApresentacao.ShowPopupSemComunicacao = PopUpSemComunicacao.OpenDialogCommand;
         ModeloApresentacao.ShowPopupRestaurar = PopUpRestaurar.OpenDialogCommand;
     }

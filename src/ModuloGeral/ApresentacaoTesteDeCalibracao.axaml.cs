@@ -73,10 +73,10 @@ namespace Solribex.Maquina.Controladores.Apresentacao.Pulverizacao.Configuracao.
         }
 
         private void TappedSalvar(object sender, TappedEventArgs e)
-            => ((ModeloApresentacaoConfiguracaoDispositivoControlando)ModeloApresentacao).ComandoSalvar.Execute(null);
+            => ModeloApresentacao.ComandoSalvar.Execute(null);
         
         private void PopUpOpcaoNao(object sender, TappedEventArgs e)
-            => ((ModeloApresentacaoConfiguracaoDispositivoControlando)ModeloApresentacao).ComandoVoltar.Execute(null);
+            => ModeloApresentacao.ComandoVoltar.Execute(null);
 
         private void Label_ActualThemeVariantChanged(object sender, EventArgs e)
         {

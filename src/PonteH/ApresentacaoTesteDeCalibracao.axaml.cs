@@ -11,7 +11,6 @@ using Avalonia.Media;
 using Avalonia.Media.Immutable;
 using Solribex.Apresentacao.Avalonia.Buttons;
 using Solribex.Apresentacao.Avalonia.Headers;
-using Solribex.Apresentacao.Avalonia.Inputs.TextBoxTypes;
 using Solribex.Apresentacao.Avalonia.Inputs.TextBoxTypes.NumericNullTextBoxes;
 using Solribex.Apresentacao.Avalonia.PopUp.DialogHostComp;
 using Solribex.Apresentacao.Avalonia.Preview;
@@ -440,23 +439,22 @@ public partial class ApresentacaoTesteDeCalibracao : UserControl<ModeloApresenta
         // This asks the platform's on-screen keyboard for a numeric layout.
         TextInputOptions.SetContentType(campo, TextInputContentType.Number);
 
-        TextBoxProperties propriedades = campo;
-        propriedades.VBackground = Cor(0x00FFFFFF);
-        propriedades.VBorderBrush = Cor(0xFF43B6DB);
-        propriedades.VBorderBrushFocus = Cor(0xFF9DFDFF);
-        propriedades.VBorderThickness = new Thickness(2);
-        propriedades.VBorderThicknessFocus = new Thickness(2);
-        propriedades.VContentFontSize = 28;
-        propriedades.VContentFontWeight = pesoConteudo;
-        propriedades.VHeight = 55;
-        propriedades.VIsDescriptionVisible = false;
-        propriedades.VTextBoxPadding = new Thickness(0);
-        propriedades.VTextBoxTextAlignment = TextAlignment.Center;
-        propriedades.VTextFontSize = 28;
-        propriedades.VTextForeground = Cor(0xFFFFFFFF);
-        propriedades.VTextForegroundFocus = Cor(0xFF9DFDFF);
-        propriedades.VTextWatermark = PulvRecurso.InsiraOValor;
-        propriedades.VWidth = 220;
+        campo.VBackground = Cor(0x00FFFFFF);
+        campo.VBorderBrush = Cor(0xFF43B6DB);
+        campo.VBorderBrushFocus = Cor(0xFF9DFDFF);
+        campo.VBorderThickness = new Thickness(2);
+        campo.VBorderThicknessFocus = new Thickness(2);
+        campo.VContentFontSize = 28;
+        campo.VContentFontWeight = pesoConteudo;
+        campo.VHeight = 55;
+        campo.VIsDescriptionVisible = false;
+        campo.VTextBoxPadding = new Thickness(0);
+        campo.VTextBoxTextAlignment = TextAlignment.Center;
+        campo.VTextFontSize = 28;
+        campo.VTextForeground = Cor(0xFFFFFFFF);
+        campo.VTextForegroundFocus = Cor(0xFF9DFDFF);
+        campo.VTextWatermark = PulvRecurso.InsiraOValor;
+        campo.VWidth = 220;
     }
 
     private DialogHost CriarPopUp(NameScope nomes, string nome, string chaveTemplate)
