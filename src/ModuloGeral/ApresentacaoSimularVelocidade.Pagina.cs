@@ -317,11 +317,10 @@ public partial class ApresentacaoSimularVelocidade : UserControl<ModeloApresenta
         botaoMenosVelocidade.Bind(InputElement.IsEnabledProperty, new Binding("VelocidadeBaixa"));
         grade.Children.Add(botaoMenosVelocidade);
 
-        // MaxSpeed 40 sets the gauge's full-scale value. A simulated speed above that is still
-        // bound and passed to the gauge as-is.
+        // The gauge's full scale is the highest speed the model simulates.
         var velocimetro = new BarGraphicSpeedometer
         {
-            MaxSpeed = 40f,
+            MaxSpeed = ModeloApresentacaoSimularVelocidade.VelocidadeMaxima,
         };
         Grid.SetRow(velocimetro, 0);
         Grid.SetColumn(velocimetro, 1);
